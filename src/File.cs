@@ -11,6 +11,8 @@ public class File
     private bool _endOfFile = true;
     public bool Start(string filePath)
     {
+        // Releases the previous file's handle before another file is opened.
+        _s?.Dispose();
         _filePath = filePath;
         _endOfFile = false;
         _position = 0;
@@ -56,6 +58,8 @@ public class File
         if (line == null)
         {
             _endOfFile = true;
+            _s.Dispose();
+            _s = StreamReader.Null;
             return "";
         }
         // Adds 2 per line for a CR LF terminator the reader strips, so for files with LF-only
@@ -63,7 +67,11 @@ public class File
         _position = _position + line.Length + 2;
         if (_s.EndOfStream)
         {
+            // Releases the file handle at the end; the null reader keeps later calls returning an
+            // empty string.
             _endOfFile = true;
+            _s.Dispose();
+            _s = StreamReader.Null;
         }
         return line;
     }
@@ -91,7 +99,10 @@ public class File
         }
         if (_s.EndOfStream)
         { 
+            // Releases the file handle at the end, as GetNextLine does.
             _endOfFile = true;
+            _s.Dispose();
+            _s = StreamReader.Null;
         }
         return strBuilder.ToString();
     }
