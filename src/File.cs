@@ -18,7 +18,6 @@ public class File
         _position = 0;
         try
         {
-            FileInfo fileInfo = new FileInfo(filePath);
             _size = GetFileSize(filePath);
             _s = new StreamReader(_filePath, true);
         }
@@ -53,8 +52,7 @@ public class File
     }
     public string GetNextLine()
     {
-        string line = "";
-        line = _s.ReadLine();
+        string line = _s.ReadLine();
         if (line == null)
         {
             _endOfFile = true;
